@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+
+namespace Micro.servicios.Entidades
+{
+    /// <summary>
+    /// Result of a contact lookup; TotalRegistros and Correos sit beside Lista, and nothing here
+    /// ties them to its count or contents.
+    /// </summary>
+    public class cls_RespuestaContacto
+    {
+        public int TotalRegistros { get; set; }
+        public string Correos { get; set; }
+        public string CodigoDevolucion { get; set; }
+        public List<Contacto> Lista { get; set; }
+    }
+    public class Contacto
+    {
+        public string Nombre { get; set; }
+        public string Correo { get; set; }
+    }
+}
