@@ -147,6 +147,10 @@ namespace Micro.servicios
 
                     RespNPS.CodigoDevolucion = "Realizado";
                 }
+                else
+                {
+                    RespNPS.CodigoDevolucion = "Error al validar Token:" + respValidaToken;
+                }
             }
             catch (Exception ex)
             {
@@ -235,6 +239,10 @@ namespace Micro.servicios
                     RespNPS.Resultado_NPS = (int)((RespNPS.Promoteres - RespNPS.Detractores) * 100);
 
                     RespNPS.CodigoDevolucion = "Realizado";
+                }
+                else
+                {
+                    RespNPS.CodigoDevolucion = "Error al validar Token:" + respValidaToken;
                 }
             }
             catch (Exception ex)
@@ -340,6 +348,7 @@ namespace Micro.servicios
                     }
 
                     objConexion.m_ObtenerConexionAmbiente(null).Close();
+                    respuesta.CodigoDevolucion = "Consulta Realizada";
                 }
                 else
                 {
@@ -349,7 +358,6 @@ namespace Micro.servicios
 
 
                 
-                respuesta.CodigoDevolucion = "Consulta Realizada";
                 respuesta.Listado = listSincontestar;
                
             }
@@ -400,6 +408,7 @@ namespace Micro.servicios
                     }
 
                     objConexion.m_ObtenerConexionAmbiente(null).Close();
+                    respuesta.CodigoDevolucion = "Consulta Realizada";
                 }
                 else
                 {
@@ -409,7 +418,7 @@ namespace Micro.servicios
 
 
 
-                respuesta.CodigoDevolucion = "Consulta Realizada";
+
                 respuesta.Listado = listRepetida;
 
             }
@@ -584,6 +593,10 @@ namespace Micro.servicios
                     objConexion.m_ObtenerConexionAmbiente(null).Close();
                     respuesta.CodigoDevolucion = "Realizado";
                     respuesta.Listado = listresponse;
+                }
+                else
+                {
+                    respuesta.CodigoDevolucion = "Error al validar Token:" + respValidaToken;
                 }
 
                
@@ -801,7 +814,7 @@ namespace Micro.servicios
 
                     if (centena > 0)
                     {
-                        textoGrupo += Centenas[centena] + " ";
+                        textoGrupo += (grupo == 100 ? "cien" : Centenas[centena]) + " ";
                     }
 
                     if (decena == 1)
@@ -829,7 +842,16 @@ namespace Micro.servicios
 
                     if (indiceEscala > 0)
                     {
-                        textoGrupo += " " + Escalas[indiceEscala - 1];
+                        // Ante la escala el uno se apocopa (un millón, veintiún mil) y "uno mil" es solo "mil"
+                        if (grupo == 1)
+                        {
+                            textoGrupo = indiceEscala % 2 == 1 ? "" : "un";
+                        }
+                        else if (textoGrupo.EndsWith("uno"))
+                        {
+                            textoGrupo = textoGrupo.Substring(0, textoGrupo.Length - 3) + (decena == 2 ? "ún" : "un");
+                        }
+                        textoGrupo = (textoGrupo + " " + (grupo == 1 && indiceEscala == 2 ? "millón" : Escalas[indiceEscala - 1])).Trim();
                     }
 
                     resultado = textoGrupo + " " + resultado;
@@ -862,7 +884,7 @@ namespace Micro.servicios
             }
             else if (centimos > 0 && centimos < 15)
             {
-                resultado = "y " + Unidades[centimos];
+                resultado = Unidades[centimos];
             }
             else if (centimos >= 30)
             {

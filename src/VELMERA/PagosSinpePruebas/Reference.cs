@@ -627,4 +627,64 @@ namespace Micro.servicios.VELMERA.PagosSinpePruebas {
             }
         }
     }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ConstantesTipoServicio", Namespace="http://schemas.datacontract.org/2004/07/PagosSINPE.Entidades.Constantes")]
+    public enum ConstantesTipoServicio : int {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ConstantesTipoMoneda", Namespace="http://schemas.datacontract.org/2004/07/PagosSINPE.Entidades.Constantes")]
+    public enum ConstantesTipoMoneda : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CRC = 1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        USD = 2,
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="TramitePago", Namespace="http://schemas.datacontract.org/2004/07/PagosSINPE.Entidades.Servicios")]
+    [System.SerializableAttribute()]
+    public class TramitePago : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        [global::System.ComponentModel.BrowsableAttribute(false)]
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="VELMERA.PagosSinpePruebas.IPagosSINPEServicio")]
+    public interface IPagosSINPEServicio {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IPagosSINPEServicio/ObtenerTipoCambio", ReplyAction="http://tempuri.org/IPagosSINPEServicio/ObtenerTipoCambioResponse")]
+        decimal ObtenerTipoCambio(Micro.servicios.VELMERA.PagosSinpePruebas.ConstantesTipoMoneda moneda);
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public interface IPagosSINPEServicioChannel : Micro.servicios.VELMERA.PagosSinpePruebas.IPagosSINPEServicio, System.ServiceModel.IClientChannel {
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public class PagosSINPEServicioClient : System.ServiceModel.ClientBase<Micro.servicios.VELMERA.PagosSinpePruebas.IPagosSINPEServicio>, Micro.servicios.VELMERA.PagosSinpePruebas.IPagosSINPEServicio {
+        
+        public PagosSINPEServicioClient() {
+        }
+        
+        public decimal ObtenerTipoCambio(Micro.servicios.VELMERA.PagosSinpePruebas.ConstantesTipoMoneda moneda) {
+            return base.Channel.ObtenerTipoCambio(moneda);
+        }
+    }
 }
