@@ -418,7 +418,6 @@ namespace Micro.servicios
 
 
 
-
                 respuesta.Listado = listRepetida;
 
             }
