@@ -128,13 +128,13 @@ public class ServidorSql
         while (true)
         {
             byte[] cabecera = new byte[8];
-            if (!LeerExacto(red, cabecera))
+            if (red.ReadAtLeast(cabecera, cabecera.Length, false) < cabecera.Length)
             {
                 return (0, null);
             }
             tipo = cabecera[0];
             byte[] datos = new byte[((cabecera[2] << 8) | cabecera[3]) - 8];
-            if (!LeerExacto(red, datos))
+            if (red.ReadAtLeast(datos, datos.Length, false) < datos.Length)
             {
                 return (0, null);
             }
@@ -144,21 +144,6 @@ public class ServidorSql
                 return (tipo, mensaje.ToArray());
             }
         }
-    }
-
-    private static bool LeerExacto(Stream red, byte[] destino)
-    {
-        int leidos = 0;
-        while (leidos < destino.Length)
-        {
-            int n = red.Read(destino, leidos, destino.Length - leidos);
-            if (n == 0)
-            {
-                return false;
-            }
-            leidos += n;
-        }
-        return true;
     }
 
     private static void Enviar(Stream red, Escritor respuesta)

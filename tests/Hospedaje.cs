@@ -10,16 +10,12 @@ namespace Micro.servicios.Tests
     /// </summary>
     public static class Hospedaje
     {
-        static Hospedaje()
+        public static void Preparar()
         {
             string claveHospedado = (string)typeof(ApplicationHost).GetField("MonoHostedDataKey", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             AppDomain.CurrentDomain.SetData(claveHospedado, "yes");
             AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
-        }
-
-        public static void Preparar()
-        {
         }
     }
 }
