@@ -132,6 +132,7 @@ namespace Micro.servicios
                     {
                         RespNPS.CodigoDevolucion = "No hay registros";
                         command.Parameters.Clear();
+                        objConexion.m_ObtenerConexionAmbiente(null).Close();
                         return RespNPS;
 
                     }
@@ -225,6 +226,7 @@ namespace Micro.servicios
                     {
                         RespNPS.CodigoDevolucion = "No hay registros";
                         command.Parameters.Clear();
+                        objConexion.m_ObtenerConexionAmbiente(null).Close();
                         return RespNPS;
 
                     }
@@ -353,6 +355,7 @@ namespace Micro.servicios
                 else
                 {
                     respuesta.CodigoDevolucion = "No hay registros";
+                    objConexion.m_ObtenerConexionAmbiente(null).Close();
 
                 }
 
@@ -413,6 +416,7 @@ namespace Micro.servicios
                 else
                 {
                     respuesta.CodigoDevolucion = "No hay registros";
+                    objConexion.m_ObtenerConexionAmbiente(null).Close();
 
                 }
 
@@ -583,6 +587,7 @@ namespace Micro.servicios
                     else
                     {
                         respuesta.CodigoDevolucion = "No hay registros";
+                        objConexion.m_ObtenerConexionAmbiente(null).Close();
                         return respuesta;
 
                     }
@@ -1048,6 +1053,12 @@ namespace Micro.servicios
 
             try
             {
+                string respValidaToken = apiServices.ValidaToken(pm_user, pm_pass, pm_Ambiente);
+                if (respValidaToken != "True")
+                {
+                    return "Error al validar Token:" + respValidaToken;
+                }
+
                 SqlCommand command = new SqlCommand();
                 cls_Conexion objConexion = new cls_Conexion();
 
@@ -1063,6 +1074,7 @@ namespace Micro.servicios
                 if (sqlDa.HasRows != true)
                 {
                     res = "El archivo no se encontró en la base de datos";
+                    objConexion.m_ObtenerConexionAmbiente(null).Close();
 
                 }
                 else
@@ -1643,6 +1655,13 @@ namespace Micro.servicios
 
             try
             {
+                string respValidaToken = apiServices.ValidaToken(pm_Usuario, pm_Pass, pm_Ambiente);
+                if (respValidaToken != "True")
+                {
+                    res.ErrorMensaje = "Error al validar Token:" + respValidaToken;
+                    return res;
+                }
+
                 // 1. Obtener token JWT
                 string token = apiServices.ObtenerTokenDesdeAPI();
                 if (string.IsNullOrWhiteSpace(token) || token.StartsWith("Error") || token.StartsWith("Excepción"))
@@ -1720,11 +1739,13 @@ namespace Micro.servicios
                     if (string.IsNullOrWhiteSpace(token) || token.StartsWith("Error") || token.StartsWith ("Excepción"))
                     {
                         respuesta.CodigoDevolucion = "No se pudo obtener el token. Detalles: " + token;
+                        return respuesta;
                     }
 
                     if (!apiServices.ValidarTokenJWTAsync(token).Result)
                     {
                         respuesta.CodigoDevolucion = "El token recibido no es válido o ha expirado.";
+                        return respuesta;
                     }
 
                     // Consultar tarifa y monto máximo
@@ -1758,6 +1779,7 @@ namespace Micro.servicios
                             var cliente = new Micro.servicios.VELMERA.PagosSinpePruebas.PagosSINPEServicioClient();
 
                             decimal tipoCambio = cliente.ObtenerTipoCambio(ConstantesTipoMoneda.USD);
+                            cliente.Close();
                             montoart = articulo[0].monto * tipoCambio;
                             respuesta.moneda = articulo[0].monto + " Dólares Tipo de cambio " + tipoCambio;
                         }

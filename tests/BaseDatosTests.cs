@@ -1,6 +1,9 @@
 using System;
+using System.Data;
 using System.Linq;
+using System.Reflection;
 using Micro.servicios.Entidades;
+using VELMERA.VUI.Conexion;
 using Xunit;
 
 namespace Micro.servicios.Tests
@@ -97,6 +100,15 @@ namespace Micro.servicios.Tests
             Assert.True(respuesta.Listado[0].NoAusente);
             Assert.True(new Micro_servicios().m_CargoEmpleado(502, "DES", Usuario, Clave).Listado[0].Inactivo);
             Assert.Equal("No hay registros", new Micro_servicios().m_CargoEmpleado(999, "DES", Usuario, Clave).CodigoDevolucion);
+        }
+
+        [Fact]
+        public void SinRegistrosCierraLaConexion()
+        {
+            Micro_servicios servicio = new Micro_servicios();
+            Assert.Equal("No hay registros", servicio.m_CargoEmpleado(999, "DES", Usuario, Clave).CodigoDevolucion);
+            cls_Conexion conexion = (cls_Conexion)typeof(Micro_servicios).GetField("objConexion", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(servicio);
+            Assert.Equal(ConnectionState.Closed, conexion.m_ObtenerConexionAmbiente(null).State);
         }
 
         [Fact]

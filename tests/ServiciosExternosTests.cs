@@ -70,6 +70,16 @@ namespace Micro.servicios.Tests
         }
 
         [Fact]
+        public void LlamadorRechazadoNoAdjuntaNiDomicilia()
+        {
+            Borrar("DES/101/2088/Solicitud-REF-001.txt");
+            Assert.Equal("Error al validar Token:Usuario o contraseña no válidos", new Micro_servicios().m_Consulta("DES", 2088, 101, "REF-001", Usuario, "otra"));
+            Assert.Null(Guardado("DES/101/2088/Solicitud-REF-001.txt"));
+            ApiServices.DomiciliacionResponse domiciliacion = new Micro_servicios().m_Domiciliar("3-101-123456", "CR05015202001026284066", "Comercial Tica", Usuario, "otra", "DES");
+            Assert.Equal(new[] { "1", "Error al validar Token:Usuario o contraseña no válidos" }, new[] { domiciliacion.ErrorCodigo, domiciliacion.ErrorMensaje });
+        }
+
+        [Fact]
         public void RepresentantesLegales()
         {
             cls_RepresentanteLegal respuesta = new Micro_servicios().m_RepresentatesLegales("3-101-123456", Usuario, Clave, "DES");
