@@ -1437,7 +1437,7 @@ namespace Micro.servicios
                 string respValidaToken = apiServices.ValidaToken(pm_Usuario, pm_Pass, pm_Ambiente);
                 if (respValidaToken == "True")
                 {
-                    // 1) Obtener token desde método existente
+                    // Obtener token
                     String objSalida = apiServices.ObtenerTokenDesdeAPI();
                     if (string.IsNullOrWhiteSpace(objSalida) || objSalida.StartsWith("Error") || objSalida.StartsWith("Excepción"))
                     {
@@ -1528,7 +1528,7 @@ namespace Micro.servicios
 
             try
             {
-                // Obtener token desde método existente
+                // Obtener token
                 String objSalida = apiServices.ObtenerTokenDesdeAPI();
                 if (string.IsNullOrWhiteSpace(objSalida) || objSalida.StartsWith("Error") || objSalida.StartsWith("Excepción"))
                 {
@@ -1543,7 +1543,7 @@ namespace Micro.servicios
                     return response;
                 }
 
-                // Consultar estado de personería con el método correcto
+                // Consultar estado de personería
                 cls_RespuestaGetPersoneria getResponse = apiServices.GetPersoneriaAsync(pm_Identificacion, objSalida).Result;
                 response.CodigoDevolucion = "MensajeGetPersoneria: " + getResponse.ErrorDescripcion;
                 response.MensajeError = getResponse.Error;
@@ -1662,7 +1662,7 @@ namespace Micro.servicios
                     return res;
                 }
 
-                // 1. Obtener token JWT
+                // Obtener token JWT
                 string token = apiServices.ObtenerTokenDesdeAPI();
                 if (string.IsNullOrWhiteSpace(token) || token.StartsWith("Error") || token.StartsWith("Excepción"))
                 {
@@ -1677,7 +1677,7 @@ namespace Micro.servicios
 
                 string idFormateada = apiServices.FormatearIdentificacion(pm_Identificacion);
 
-                // 2. Crear request
+                // Crear request
                 ApiServices.DomiciliacionRequest request = new ApiServices.DomiciliacionRequest
                 {
                     cuentaCliente = pm_Cuenta,
@@ -1688,7 +1688,7 @@ namespace Micro.servicios
                     nombreOrigen = pm_NombreTitular
                 };
 
-                // 3. Ejecutar consulta sincrónica (usando .Result)
+                // Ejecutar consulta sincrónica (usando .Result)
                 ApiServices.DomiciliacionResponse response = apiServices.EnviarDomiciliacionAsync(request, token).Result;
 
 
