@@ -10,7 +10,6 @@ using VELMERA.VUI.Conexion;
 
 using System.Data.SqlClient;
 using System.Security.Cryptography;
-using SystemException = System.SystemException;
 using System.Net;
 using velmera = Micro.servicios.VELMERA;
 using Newtonsoft.Json;
@@ -1438,22 +1437,22 @@ namespace Micro.servicios
                 if (respValidaToken == "True")
                 {
                     // Obtener token
-                    String objSalida = apiServices.ObtenerTokenDesdeAPI();
-                    if (string.IsNullOrWhiteSpace(objSalida) || objSalida.StartsWith("Error") || objSalida.StartsWith("Excepción"))
+                    string token = apiServices.ObtenerTokenDesdeAPI();
+                    if (string.IsNullOrWhiteSpace(token) || token.StartsWith("Error") || token.StartsWith("Excepción"))
                     {
                         respuesta.errorDescripcion = "1";
-                        respuesta.CodigoDevolucion = "No se pudo obtener el token. Detalles: " + objSalida;
+                        respuesta.CodigoDevolucion = "No se pudo obtener el token. Detalles: " + token;
                         return respuesta;
                     }
 
-                    if(!apiServices.ValidarTokenJWTAsync(objSalida).Result)
+                    if(!apiServices.ValidarTokenJWTAsync(token).Result)
                     {
                         respuesta.errorDescripcion = "1";
                         respuesta.CodigoDevolucion = "El token recibido no es válido o ha expirado.";
                         return respuesta;
                     }
                     
-                    ApiServices.DataNombramientosRaw data = apiServices.ConsultarNombramientosAsync(pm_Identificacion, objSalida).Result;
+                    ApiServices.DataNombramientosRaw data = apiServices.ConsultarNombramientosAsync(pm_Identificacion, token).Result;
                     if (data == null || data.resultado == null || data.resultado.error != "0")
                     {
                         respuesta.errorDescripcion = data?.resultado?.errorDescripcion ?? "Error desconocido.";
@@ -1529,14 +1528,14 @@ namespace Micro.servicios
             try
             {
                 // Obtener token
-                String objSalida = apiServices.ObtenerTokenDesdeAPI();
-                if (string.IsNullOrWhiteSpace(objSalida) || objSalida.StartsWith("Error") || objSalida.StartsWith("Excepción"))
+                string token = apiServices.ObtenerTokenDesdeAPI();
+                if (string.IsNullOrWhiteSpace(token) || token.StartsWith("Error") || token.StartsWith("Excepción"))
                 {
                     response.MensajeError = "1";
-                    response.CodigoDevolucion = "No se pudo obtener el token. Detalles: " + objSalida;
+                    response.CodigoDevolucion = "No se pudo obtener el token. Detalles: " + token;
                     return response;
                 }
-                if (!apiServices.ValidarTokenJWTAsync(objSalida).Result)
+                if (!apiServices.ValidarTokenJWTAsync(token).Result)
                 {
                     response.MensajeError = "1";
                     response.CodigoDevolucion = "El token recibido no es válido o ha expirado.";
@@ -1544,14 +1543,14 @@ namespace Micro.servicios
                 }
 
                 // Consultar estado de personería
-                cls_RespuestaGetPersoneria getResponse = apiServices.GetPersoneriaAsync(pm_Identificacion, objSalida).Result;
+                cls_RespuestaGetPersoneria getResponse = apiServices.GetPersoneriaAsync(pm_Identificacion, token).Result;
                 response.CodigoDevolucion = "MensajeGetPersoneria: " + getResponse.ErrorDescripcion;
                 response.MensajeError = getResponse.Error;
 
                 if (getResponse.Error == "0")
                 {
                     // Consultar documento PDF
-                    Micro.servicios.Entidades.ApiServices.DataPersoneria data = apiServices.ConsultarPersoneriaAsync(pm_Identificacion, objSalida).Result;
+                    Micro.servicios.Entidades.ApiServices.DataPersoneria data = apiServices.ConsultarPersoneriaAsync(pm_Identificacion, token).Result;
 
                     if (data?.PdfBytes != null)
                     {
@@ -1593,16 +1592,15 @@ namespace Micro.servicios
             try
             {
                 // Obtener token
-                String objSalida = apiServices.ObtenerTokenDesdeAPI();
+                string token = apiServices.ObtenerTokenDesdeAPI();
 
-                string token = objSalida;
                 if (string.IsNullOrWhiteSpace(token) || token.StartsWith("Error") || token.StartsWith("Excepción"))
                 {
                     response.MensajeError = "1";
-                    response.CodigoDevolucion = "No se pudo obtener el token. Detalles: " + objSalida;
+                    response.CodigoDevolucion = "No se pudo obtener el token. Detalles: " + token;
                     return response;
                 }
-                if (!apiServices.ValidarTokenJWTAsync(objSalida).Result)
+                if (!apiServices.ValidarTokenJWTAsync(token).Result)
                 {
                     response.MensajeError = "1";
                     response.CodigoDevolucion = "El token recibido no es válido o ha expirado.";
