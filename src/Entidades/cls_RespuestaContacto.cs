@@ -2,10 +2,6 @@ using System.Collections.Generic;
 
 namespace Micro.servicios.Entidades
 {
-    /// <summary>
-    /// Result of a contact lookup; TotalRegistros and Correos sit beside Lista, and nothing here
-    /// ties them to its count or contents.
-    /// </summary>
     public class cls_RespuestaContacto
     {
         public int TotalRegistros { get; set; }

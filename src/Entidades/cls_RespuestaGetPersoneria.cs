@@ -4,10 +4,6 @@ using System.ServiceModel;
 
 namespace Micro.servicios.Entidades
 {
-    /// <summary>
-    /// Every certificate field is a plain string, so dates and amounts reach callers unparsed and
-    /// are never checked here.
-    /// </summary>
     public class cls_RespuestaGetPersoneria
     {
 
@@ -30,35 +26,20 @@ namespace Micro.servicios.Entidades
         public string RAZON_SOCIAL { get; set; }
         public string REPRESENTACION { get; set; }
         public List<Poder> Poderes { get; set; }
-        /// <summary>
-        /// Afectaciones, Movimientos and Observaciones are typed as object, so their items carry no
-        /// fixed shape.
-        /// </summary>
         public List<object> Afectaciones { get; set; }
         public List<Capital> Capitales { get; set; }
         public List<Fusion> Fusiones { get; set; }
         public List<object> Movimientos { get; set; }
-        /// <summary>
-        /// Board and non-board appointments share the Nombramiento type and differ only by the list
-        /// they are in.
-        /// </summary>
         public List<Nombramiento> NombramientosDirectiva { get; set; }
         public List<Nombramiento> NombramientosNoDirectiva { get; set; }
         public List<object> Observaciones { get; set; }
         public string NumeroCertificacion { get; set; }
         public string FechaCertificacionTexto { get; set; }
-        /// <summary>
-        /// Error and ErrorDescripcion sit beside the data fields, so a caller reading one should
-        /// check the other.
-        /// </summary>
         public string Error { get; set; }
         public string ErrorDescripcion { get; set; }
     }
     public class Capital
     {
-        /// <summary>
-        /// Count, per-title amount and total are strings, so any arithmetic needs parsing first.
-        /// </summary>
         public string cantidad_Titulos { get; set; }
         public string clase_Accion_Titulo { get; set; }
         public string detalle_Privilegios_Titulo_Capital { get; set; }

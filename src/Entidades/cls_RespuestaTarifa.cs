@@ -4,9 +4,6 @@ namespace Micro.servicios.Entidades
     {
         public string Descripcion { get; set; }
         public string moneda { get; set; }
-        /// <summary>
-        /// MontoTotal is a decimal, while moneda travels separately as a string.
-        /// </summary>
         public decimal MontoTotal { get; set; }
         public string CodigoDevolucion { get; set; }
     }
